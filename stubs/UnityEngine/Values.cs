@@ -51,6 +51,7 @@ namespace UnityEngine
         public static float Sqrt(float f) => (float)System.Math.Sqrt(f);
         public static float Atan(float f) => (float)System.Math.Atan(f);
         public static float Abs(float f) => System.Math.Abs(f);
+        public static int Min(int a, int b) => System.Math.Min(a, b);
     }
 
     /// <summary>Stand-in for Random: integer ranges exclude the maximum, float ranges include it.</summary>
