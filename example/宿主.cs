@@ -33,7 +33,7 @@ public static class 宿主
     static void 显示()
     {
         Console.WriteLine($"time={写((float)Engine.time)} timeScale={写(Time.timeScale)} volume={写(AudioListener.volume)}");
-        foreach (var o in Engine.Objects.ToList())
+        foreach (var o in Engine.Objects)
         {
             var t = o.transform;
             var 行 = $"{o.name} pos={写(t.position.x)},{写(t.position.y)} scale={写(t.localScale.x)},{写(t.localScale.y)} rot={写(t.rotation.eulerAngles.z)}";

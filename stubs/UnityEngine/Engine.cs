@@ -245,7 +245,7 @@ namespace UnityEngine
         public T GetComponent<T>() where T : class => components.OfType<T>().FirstOrDefault();
         public T[] GetComponents<T>() where T : class => components.OfType<T>().ToArray();
 
-        public static GameObject Find(string name) => Engine.Objects.FirstOrDefault(o => o.name == name && !o.destroyed);
+        public static GameObject Find(string name) => Engine.Objects.FirstOrDefault(o => o.name == name);
 
         public void SendMessage(string methodName, object value)
         {
