@@ -73,9 +73,9 @@ namespace UnityEngine
             Input.down = Input.held && !wasHeld;
             bool up = !Input.held && wasHeld;
             wasHeld = Input.held;
-            if (Input.down && Camera.main != null)
+            if (Input.down && Camera.main is { } camera)
             {
-                var p = Camera.main.ScreenToWorldPoint(Input.mousePosition);
+                var p = camera.ScreenToWorldPoint(Input.mousePosition);
                 mouseTarget = objects.Where(o => o.GetComponent<BoxCollider2D>() is { enabled: true } c && c.Holds(p))
                     .OrderBy(o => o.transform.position.z).FirstOrDefault();
                 mouseTarget?.SendMessage("OnMouseDown", null);
