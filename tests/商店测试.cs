@@ -2,7 +2,7 @@ using UnityEngine;
 using Xunit;
 
 /// <summary>
-/// Job 6 (pack shop), job 7 (refill offer) and job 3 (purchase success behind the store).
+/// The pack shop, the refill offer and a purchase success (behind the store).
 /// </summary>
 public class 商店测试
 {

@@ -4,8 +4,8 @@ using UnityEngine;
 using Xunit;
 
 /// <summary>
-/// Jobs 8–13: the ball's charge, jump, score, perfect and death, with the charge sound, particles,
-/// restart, dark overlay and "oh oh" clip; and job 1's perfect branch.
+/// The ball's charge, jump, score, perfect and death, with the charge sound, particles,
+/// restart, dark overlay and "oh oh" clip; and the laser's perfect branch.
 /// </summary>
 public class 小球测试
 {

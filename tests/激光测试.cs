@@ -4,7 +4,7 @@ using UnityEngine.SceneManagement;
 using Xunit;
 
 /// <summary>
-/// Job 1 (laser round) with its difficulty bands and fruit counts, job 2 (share reward).
+/// The laser round with its difficulty bands and fruit counts, and the share reward.
 /// </summary>
 public class 激光测试
 {

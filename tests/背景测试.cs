@@ -3,7 +3,7 @@ using UnityEngine.UI;
 using Xunit;
 
 /// <summary>
-/// Job 4 (background): tilt drift, swipes with wrap-around and saving, colours, layout, reset.
+/// The background: tilt drift, swipes with wrap-around and saving, colours, layout, reset.
 /// </summary>
 public class 背景测试
 {

@@ -2,7 +2,7 @@ using UnityEngine;
 using Xunit;
 
 /// <summary>
-/// Job 5 (skin menu): opening, choosing a skin, closing, and the tutorial row.
+/// The skin menu: opening, choosing a skin, closing, and the tutorial row.
 /// </summary>
 public class 菜单测试
 {
