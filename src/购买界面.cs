@@ -2,7 +2,7 @@ using UnityEngine;
 using UnityEngine.UI;
 
 /// <summary>
-/// Shop overlay for uses packs. While it exists, play and sound are paused and the "按钮" and "购买道具"
+/// Shop overlay for packs of perfect jumps. While it exists, play and sound are paused and the "按钮" and "购买道具"
 /// colliders are disabled, so only this overlay takes clicks until it fades out.
 /// </summary>
 public class 购买界面 : MonoBehaviour {
